@@ -476,6 +476,7 @@ namespace EZSocketWrapper
         ~ESWCommunication() { this.disposeESCommunication(); }
         protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESCommunication(); } else { this.disposeESCommunication(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
+        private unsafe void disposeESCommunication() { if (_pESComm != null) { ESCommunication.Delete(_pESComm); _pESComm = null; } }
     }
 
     /// <summary>
@@ -502,6 +503,7 @@ namespace EZSocketWrapper
         ~ESWCommunicationW() { this.disposeESCommunicationW(); }
         protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESCommunicationW(); } else { this.disposeESCommunicationW(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
+        private unsafe void disposeESCommunicationW() { if (_pESCommW != null) { ESCommunicationW.Delete(_pESCommW); _pESCommW = null; } }
     }
 
     /// <summary>
@@ -550,6 +552,7 @@ namespace EZSocketWrapper
         ~ESWCpuSystem() { this.disposeESCpuSystem(); }
         protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESCpuSystem(); } else { this.disposeESCpuSystem(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
+        private unsafe void disposeESCpuSystem() { if (_pESCpuSys != null) { ESCpuSystem.Delete(_pESCpuSys); _pESCpuSys = null; } }
 
         /// <summary>
         /// CPUユニットの型番を取得する為の関数。
@@ -605,6 +608,43 @@ namespace EZSocketWrapper
             return intFunRet;
         }
 
+        /// <summary>
+        /// CPUユニットと各ユニットの型番情報を取得する為の関数。
+        /// </summary>
+        /// <param name="ioNum">I/O番号(0xFFFFFFFF:全ユニット)。</param>
+        /// <param name="productNumInfos">型番情報の配列を設定する引数。</param>
+        /// <returns>実行結果。</returns>
+        public int GetProductNumberInformation(int ioNum, ref ProductNumInfo[] productNumInfos)
+        {
+            int intFunRet = 0;
+            int count;
+            byte[] buff = new byte[2 + IqrSlotInfo.MaxSlotCount * 20];   //件数 + 1件20バイト(スロット番号、I/O番号、型番)
+
+            productNumInfos = new ProductNumInfo[0];
+            unsafe
+            {
+                fixed (byte* pBuff = buff)
+                {
+                    intFunRet = _pESCpuSys->GetProductNumberInformation(ioNum, pBuff, buff.Length);
+                    if (intFunRet != 0)
+                    {
+                        return intFunRet;
+                    }
+                    count = Util.getUShort(pBuff, 0);
+                    productNumInfos = new ProductNumInfo[count];
+                    for (int i = 0; i < count; i++)
+                    {
+                        productNumInfos[i] = new ProductNumInfo();
+                        productNumInfos[i].SlotNum = Util.getUShort(pBuff, 2 + i * 20);
+                        productNumInfos[i].IoNum = Util.getUShort(pBuff, 4 + i * 20);
+                        productNumInfos[i].ProductNum = new string((sbyte*)pBuff, 6 + i * 20, 16);
+                    }
+                }
+            }
+
+            return intFunRet;
+        }
+
 
     }
 
@@ -655,6 +695,7 @@ namespace EZSocketWrapper
         ~ESWCpuSystemW() { this.disposeESCpuSystemW(); }
         protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESCpuSystemW(); } else { this.disposeESCpuSystemW(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
+        private unsafe void disposeESCpuSystemW() { if (_pESCpuSysW != null) { ESCpuSystemW.Delete(_pESCpuSysW); _pESCpuSysW = null; } }
 
         /// <summary>
         /// CPUユニットの型番を取得する為の関数。
@@ -789,6 +830,62 @@ namespace EZSocketWrapper
         }
 
 
+        /// <summary>
+        /// スロット情報テーブルを取得する為の関数。
+        /// </summary>
+        /// <param name="slotInfo">スロット情報テーブルを設定する引数。</param>
+        /// <returns>実行結果。</returns>
+        public int GetSlotInformation(ref IqrSlotInfo slotInfo)
+        {
+            int intFunRet = 0;
+            byte[] buff = new byte[0x2000];     //システム情報1ブロック分
+
+            unsafe
+            {
+                fixed (byte* pBuff = buff)
+                {
+                    intFunRet = readSystemInformation(ESCpuSystemW.SlotInformationNo, pBuff, buff.Length);
+                    if (intFunRet != 0)
+                    {
+                        return intFunRet;
+                    }
+                    getSlotInfo(pBuff, slotInfo);
+
+                    intFunRet = readSystemInformation(ESCpuSystemW.XyTableInformationNo, pBuff, buff.Length);
+                    if (intFunRet != 0)
+                    {
+                        return intFunRet;
+                    }
+                    getXYTableInfo(pBuff, slotInfo);
+
+                    intFunRet = readSystemInformation(ESCpuSystemW.ProductInformationNo, pBuff, buff.Length);
+                    if (intFunRet != 0)
+                    {
+                        return intFunRet;
+                    }
+                    getProductInfo(pBuff, slotInfo);
+                }
+            }
+
+            slotInfo.UnitCount = 0;
+            for (int i = 1; i < IqrSlotInfo.MaxSlotCount; i++)
+            {
+                if (slotInfo.IsSlotActive[i])
+                {
+                    slotInfo.UnitCount++;
+                }
+            }
+
+            return intFunRet;
+        }
+
+        private unsafe int readSystemInformation(ushort systemInformationNo, byte* buff, int size)
+        {
+            SYSTEMINFORMATION sysInfo = new SYSTEMINFORMATION();
+            sysInfo.systemInformationNo = systemInformationNo;
+            return _pESCpuSysW->GetSystemInformation(sysInfo.systemInformationNo, sysInfo.readOffset, sysInfo.readSize, buff, size);
+        }
+
         private unsafe void getSlotInfo(byte* buff, IqrSlotInfo slotInfo)
         {
             for (int i = 0; i < IqrSlotInfo.MaxSlotCount; i++)
@@ -854,6 +951,7 @@ namespace EZSocketWrapper
         ~ESWDeviceBlock() { this.disposeESDeviceBlock(); }
         protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESDeviceBlock(); } else { this.disposeESDeviceBlock(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
+        private unsafe void disposeESDeviceBlock() { if (_pESDevBlk != null) { ESDeviceBlock.Delete(_pESDevBlk); _pESDevBlk = null; } }
 
     }
 
@@ -873,6 +971,7 @@ namespace EZSocketWrapper
         ~ESWDeviceBlockW() { this.disposeESDeviceBlockW(); }
         protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESDeviceBlockW(); } else { this.disposeESDeviceBlockW(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
+        private unsafe void disposeESDeviceBlockW() { if (_pESDevBlkW != null) { ESDeviceBlockW.Delete(_pESDevBlkW); _pESDevBlkW = null; } }
 
     }
 
@@ -892,6 +991,7 @@ namespace EZSocketWrapper
         ~ESWDeviceRandomW() { this.disposeESDeviceRandomW(); }
         protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESDeviceRandomW(); } else { this.disposeESDeviceRandomW(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
+        private unsafe void disposeESDeviceRandomW() { if (_pESDevRndW != null) { ESDeviceRandomW.Delete(_pESDevRndW); _pESDevRndW = null; } }
 
     }
 
@@ -911,6 +1011,7 @@ namespace EZSocketWrapper
         ~ESWSpecialUnitW() { this.disposeESSpecialUnitW(); }
         protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESSpecialUnitW(); } else { this.disposeESSpecialUnitW(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
+        private unsafe void disposeESSpecialUnitW() { if (_pESSpUnW != null) { ESSpecialUnitW.Delete(_pESSpUnW); _pESSpUnW = null; } }
 
     }
 
@@ -930,6 +1031,7 @@ namespace EZSocketWrapper
         ~ESWSystem() { this.disposeESSystem(); }
         protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESSystem(); } else { this.disposeESSystem(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
+        private unsafe void disposeESSystem() { if (_pESSys != null) { ESSystem.Delete(_pESSys); _pESSys = null; } }
     }
 
     /// <summary>
@@ -948,5 +1050,6 @@ namespace EZSocketWrapper
         ~ESWSystemW() { this.disposeESSystemW(); }
         protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESSystemW(); } else { this.disposeESSystemW(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
+        private unsafe void disposeESSystemW() { if (_pESSysW != null) { ESSystemW.Delete(_pESSysW); _pESSysW = null; } }
     }
 }
