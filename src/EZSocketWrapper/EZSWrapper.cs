@@ -473,6 +473,16 @@ namespace EZSocketWrapper
             _pESComm = pESComm;
         }
 
+        /// <summary>
+        /// ECMOPENの設定値から通信回線設定値情報クラスを作成する関数。
+        /// </summary>
+        /// <param name="ecmOpen">通信回線の設定値。</param>
+        /// <returns>作成したラッパークラス。</returns>
+        public static unsafe ESWCommunication Create(ECMOPEN ecmOpen)
+        {
+            return new ESWCommunication(ESCommunication.Create((int)ecmOpen.lProtocolType, ecmOpen.lpszHostAddress));
+        }
+
         ~ESWCommunication() { this.disposeESCommunication(); }
         protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESCommunication(); } else { this.disposeESCommunication(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
@@ -498,6 +508,16 @@ namespace EZSocketWrapper
         {
             _pESCommW = null;
             _pESCommW = pESCommW;
+        }
+
+        /// <summary>
+        /// ECMOPENの設定値から通信回線設定値情報クラスを作成する関数。
+        /// </summary>
+        /// <param name="ecmOpen">通信回線の設定値。</param>
+        /// <returns>作成したラッパークラス。</returns>
+        public static unsafe ESWCommunicationW Create(ECMOPEN ecmOpen)
+        {
+            return new ESWCommunicationW(ESCommunicationW.Create((int)ecmOpen.lProtocolType, ecmOpen.lpszHostAddress));
         }
 
         ~ESWCommunicationW() { this.disposeESCommunicationW(); }
@@ -547,6 +567,16 @@ namespace EZSocketWrapper
         {
             _pESCpuSys = null;
             _pESCpuSys = pESCpuSys;
+        }
+
+        /// <summary>
+        /// 通信回線設定値情報からCPUユニットのシステム情報クラスを作成する関数。
+        /// </summary>
+        /// <param name="esComm">通信回線設定値情報のラッパークラス。</param>
+        /// <returns>作成したラッパークラス。</returns>
+        public static unsafe ESWCpuSystem Create(ESWCommunication esComm)
+        {
+            return new ESWCpuSystem(ESCpuSystem.Create(esComm.pESComm));
         }
 
         ~ESWCpuSystem() { this.disposeESCpuSystem(); }
@@ -690,6 +720,16 @@ namespace EZSocketWrapper
         {
             _pESCpuSysW = null;
             _pESCpuSysW = pESCpuSysW;
+        }
+
+        /// <summary>
+        /// 通信回線設定値情報からCPUユニットのシステム情報クラスを作成する関数。
+        /// </summary>
+        /// <param name="esCommW">通信回線設定値情報のラッパークラス。</param>
+        /// <returns>作成したラッパークラス。</returns>
+        public static unsafe ESWCpuSystemW Create(ESWCommunicationW esCommW)
+        {
+            return new ESWCpuSystemW(ESCpuSystemW.Create(esCommW.pESCommW));
         }
 
         ~ESWCpuSystemW() { this.disposeESCpuSystemW(); }
