@@ -1,4 +1,5 @@
 using EZSocketWrapper;
+using msclr.interop;
 using Xunit;
 
 public class DataTests
@@ -75,5 +76,17 @@ public class DataTests
             Assert.Equal(0, ecmOpen.lDestinationPortNumber);
             Assert.Null(ecmOpen.lpszHostAddress);
         }
+    }
+
+    [Fact]
+    public unsafe void MarshalNodeFreesItsStringOnce()
+    {
+        char* marshal_to;
+        context_node_wchar node = new context_node_wchar(&marshal_to, "R04CPU");
+        Assert.Equal("R04CPU", new string(marshal_to));
+        marshal_context context = new marshal_context();
+        context._clean_up_list.AddLast(node);
+        node.Dispose();
+        context.Dispose();
     }
 }

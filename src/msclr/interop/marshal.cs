@@ -54,8 +54,8 @@ namespace msclr.interop
         private unsafe sbyte* _ptr;
 
         ~context_node_char() { releaseBuffer(); }
-        private unsafe void releaseBuffer() { NativeMethods.DeleteArray((void*)_ptr); }
-        protected virtual unsafe void Dispose(bool A_0) { if (A_0) { NativeMethods.DeleteArray((void*)_ptr); } else { releaseBuffer(); } }
+        private unsafe void releaseBuffer() { NativeMethods.DeleteArray((void*)_ptr); _ptr = null; }
+        protected virtual unsafe void Dispose(bool A_0) { if (A_0) { NativeMethods.DeleteArray((void*)_ptr); _ptr = null; } else { releaseBuffer(); } }
         public void Dispose() { Dispose(true); GC.SuppressFinalize(this); }
     }
 
@@ -75,6 +75,7 @@ namespace msclr.interop
             if (_ip != IntPtr.Zero)
             {
                 Marshal.FreeHGlobal(_ip);
+                _ip = IntPtr.Zero;
             }
         }
         protected virtual void Dispose(bool A_0) { if (A_0) { OnFinalize(); } else { OnFinalize(); } }
