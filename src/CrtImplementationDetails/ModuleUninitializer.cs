@@ -19,12 +19,12 @@ internal class ModuleUninitializer : System.Collections.Stack
 	{
 		// Set by Monitor.Enter only once the lock is really taken, so the finally block releases
 		// it only when held.
-		bool h = false;
+		bool lockTaken = false;
 		System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
-			System.Threading.Monitor.Enter(@lock, ref h);
+			System.Threading.Monitor.Enter(@lock, ref lockTaken);
 			// Prepares the handler ahead of time so it can run during unload without needing fresh
 			// JIT work.
 			System.Runtime.CompilerServices.RuntimeHelpers.PrepareDelegate(handler);
@@ -32,7 +32,7 @@ internal class ModuleUninitializer : System.Collections.Stack
 		}
 		finally
 		{
-			if(h)
+			if(lockTaken)
 			{
 				System.Threading.Monitor.Exit(@lock);
 			}
@@ -55,12 +55,12 @@ internal class ModuleUninitializer : System.Collections.Stack
 	[SecurityCritical()]
    	private void SingletonDomainUnload(System.Object source, System.EventArgs arguments)
 	{
-		bool h = false;
+		bool lockTaken = false;
 		System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
-			System.Threading.Monitor.Enter(@lock, ref h);
+			System.Threading.Monitor.Enter(@lock, ref lockTaken);
 
 			System.Collections.IEnumerator enumerator= this.GetEnumerator();
 			try
@@ -79,7 +79,7 @@ internal class ModuleUninitializer : System.Collections.Stack
 		}
 		finally
 		{
-			if(h)
+			if(lockTaken)
 			{
 				System.Threading.Monitor.Exit(@lock);
 			}

@@ -484,7 +484,7 @@ namespace EZSocketWrapper
         }
 
         ~ESWCommunication() { this.disposeESCommunication(); }
-        protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESCommunication(); } else { this.disposeESCommunication(); } }
+        protected virtual void Dispose(bool disposing) { if (disposing) { this.disposeESCommunication(); } else { this.disposeESCommunication(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
         private unsafe void disposeESCommunication() { if (_pESComm != null) { ESCommunication.Delete(_pESComm); _pESComm = null; } }
     }
@@ -521,7 +521,7 @@ namespace EZSocketWrapper
         }
 
         ~ESWCommunicationW() { this.disposeESCommunicationW(); }
-        protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESCommunicationW(); } else { this.disposeESCommunicationW(); } }
+        protected virtual void Dispose(bool disposing) { if (disposing) { this.disposeESCommunicationW(); } else { this.disposeESCommunicationW(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
         private unsafe void disposeESCommunicationW() { if (_pESCommW != null) { ESCommunicationW.Delete(_pESCommW); _pESCommW = null; } }
     }
@@ -580,7 +580,7 @@ namespace EZSocketWrapper
         }
 
         ~ESWCpuSystem() { this.disposeESCpuSystem(); }
-        protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESCpuSystem(); } else { this.disposeESCpuSystem(); } }
+        protected virtual void Dispose(bool disposing) { if (disposing) { this.disposeESCpuSystem(); } else { this.disposeESCpuSystem(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
         private unsafe void disposeESCpuSystem() { if (_pESCpuSys != null) { ESCpuSystem.Delete(_pESCpuSys); _pESCpuSys = null; } }
 
@@ -733,7 +733,7 @@ namespace EZSocketWrapper
         }
 
         ~ESWCpuSystemW() { this.disposeESCpuSystemW(); }
-        protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESCpuSystemW(); } else { this.disposeESCpuSystemW(); } }
+        protected virtual void Dispose(bool disposing) { if (disposing) { this.disposeESCpuSystemW(); } else { this.disposeESCpuSystemW(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
         private unsafe void disposeESCpuSystemW() { if (_pESCpuSysW != null) { ESCpuSystemW.Delete(_pESCpuSysW); _pESCpuSysW = null; } }
 
@@ -989,7 +989,7 @@ namespace EZSocketWrapper
         }
 
         ~ESWDeviceBlock() { this.disposeESDeviceBlock(); }
-        protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESDeviceBlock(); } else { this.disposeESDeviceBlock(); } }
+        protected virtual void Dispose(bool disposing) { if (disposing) { this.disposeESDeviceBlock(); } else { this.disposeESDeviceBlock(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
         private unsafe void disposeESDeviceBlock() { if (_pESDevBlk != null) { ESDeviceBlock.Delete(_pESDevBlk); _pESDevBlk = null; } }
 
@@ -1009,7 +1009,7 @@ namespace EZSocketWrapper
         }
 
         ~ESWDeviceBlockW() { this.disposeESDeviceBlockW(); }
-        protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESDeviceBlockW(); } else { this.disposeESDeviceBlockW(); } }
+        protected virtual void Dispose(bool disposing) { if (disposing) { this.disposeESDeviceBlockW(); } else { this.disposeESDeviceBlockW(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
         private unsafe void disposeESDeviceBlockW() { if (_pESDevBlkW != null) { ESDeviceBlockW.Delete(_pESDevBlkW); _pESDevBlkW = null; } }
 
@@ -1029,7 +1029,7 @@ namespace EZSocketWrapper
         }
 
         ~ESWDeviceRandomW() { this.disposeESDeviceRandomW(); }
-        protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESDeviceRandomW(); } else { this.disposeESDeviceRandomW(); } }
+        protected virtual void Dispose(bool disposing) { if (disposing) { this.disposeESDeviceRandomW(); } else { this.disposeESDeviceRandomW(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
         private unsafe void disposeESDeviceRandomW() { if (_pESDevRndW != null) { ESDeviceRandomW.Delete(_pESDevRndW); _pESDevRndW = null; } }
 
@@ -1049,7 +1049,7 @@ namespace EZSocketWrapper
         }
 
         ~ESWSpecialUnitW() { this.disposeESSpecialUnitW(); }
-        protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESSpecialUnitW(); } else { this.disposeESSpecialUnitW(); } }
+        protected virtual void Dispose(bool disposing) { if (disposing) { this.disposeESSpecialUnitW(); } else { this.disposeESSpecialUnitW(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
         private unsafe void disposeESSpecialUnitW() { if (_pESSpUnW != null) { ESSpecialUnitW.Delete(_pESSpUnW); _pESSpUnW = null; } }
 
@@ -1069,7 +1069,7 @@ namespace EZSocketWrapper
         }
 
         ~ESWSystem() { this.disposeESSystem(); }
-        protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESSystem(); } else { this.disposeESSystem(); } }
+        protected virtual void Dispose(bool disposing) { if (disposing) { this.disposeESSystem(); } else { this.disposeESSystem(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
         private unsafe void disposeESSystem() { if (_pESSys != null) { ESSystem.Delete(_pESSys); _pESSys = null; } }
     }
@@ -1088,7 +1088,7 @@ namespace EZSocketWrapper
         }
 
         ~ESWSystemW() { this.disposeESSystemW(); }
-        protected virtual void Dispose(bool A_0) { if (A_0) { this.disposeESSystemW(); } else { this.disposeESSystemW(); } }
+        protected virtual void Dispose(bool disposing) { if (disposing) { this.disposeESSystemW(); } else { this.disposeESSystemW(); } }
         public void Dispose() { this.Dispose(true); GC.SuppressFinalize(this); }
         private unsafe void disposeESSystemW() { if (_pESSysW != null) { ESSystemW.Delete(_pESSysW); _pESSysW = null; } }
     }

@@ -31,7 +31,7 @@ namespace msclr.interop
             }
         }
 
-        protected virtual void Dispose(bool A_0) { if (A_0) { cleanUp(); } }
+        protected virtual void Dispose(bool disposing) { if (disposing) { cleanUp(); } }
         public void Dispose() { Dispose(true); GC.SuppressFinalize(this); }
 
         public class cleanup_node
@@ -55,7 +55,7 @@ namespace msclr.interop
 
         ~context_node_char() { releaseBuffer(); }
         private unsafe void releaseBuffer() { NativeMethods.DeleteArray((void*)_ptr); _ptr = null; }
-        protected virtual unsafe void Dispose(bool A_0) { if (A_0) { NativeMethods.DeleteArray((void*)_ptr); _ptr = null; } else { releaseBuffer(); } }
+        protected virtual unsafe void Dispose(bool disposing) { if (disposing) { NativeMethods.DeleteArray((void*)_ptr); _ptr = null; } else { releaseBuffer(); } }
         public void Dispose() { Dispose(true); GC.SuppressFinalize(this); }
     }
 
@@ -78,7 +78,7 @@ namespace msclr.interop
                 _ip = IntPtr.Zero;
             }
         }
-        protected virtual void Dispose(bool A_0) { if (A_0) { OnFinalize(); } else { OnFinalize(); } }
+        protected virtual void Dispose(bool disposing) { if (disposing) { OnFinalize(); } else { OnFinalize(); } }
         public void Dispose() { Dispose(true); GC.SuppressFinalize(this); }
     }
 }
