@@ -695,10 +695,10 @@ namespace EZSocketWrapper
         public IqrSlotInfo()
         {
             UnitCount = 0;
-            IsSlotActive = new bool[(int)MaxSlotCount];
-            XyTopNum = new UInt16[(int)MaxSlotCount];
-            UnitName = new String[(int)MaxSlotCount];
-            ProductNum = new string[(int)MaxSlotCount];
+            IsSlotActive = new bool[MaxSlotCount];
+            XyTopNum = new UInt16[MaxSlotCount];
+            UnitName = new String[MaxSlotCount];
+            ProductNum = new string[MaxSlotCount];
             for (int i = 0; i < MaxSlotCount; i++)
             {
                 IsSlotActive[i] = false;        //インテリジェントユニット搭載スロットの無効を格納します。
@@ -753,7 +753,7 @@ namespace EZSocketWrapper
             {
                 for (int i = 0; i < IqrSlotInfo.MaxSlotCount; i++)
                 {
-                    if (slotInfo.XyTopNum[i] == (UInt16)0x3e0)
+                    if (slotInfo.XyTopNum[i] == 0x3e0)
                     {
                         productNum = slotInfo.ProductNum[i];
                         break;
@@ -800,7 +800,7 @@ namespace EZSocketWrapper
                         productNumInfos[j] = new ProductNumInfo();
                         productNumInfos[j].SlotNum = (ushort)(slotIdx);
                         productNumInfos[j].ProductNum = slotInfo.ProductNum[slotIdx + 1];
-                        productNumInfos[j].IoNum = (UInt16)(slotInfo.XyTopNum[slotIdx + 1]);
+                        productNumInfos[j].IoNum = slotInfo.XyTopNum[slotIdx + 1];
                         j++;
                     }
                 }
@@ -941,7 +941,7 @@ namespace EZSocketWrapper
         {
             for (int i = 0; i < IqrSlotInfo.MaxSlotCount; i++)
             {
-                slotInfo.XyTopNum[i] = (UInt16)(((int)buff[1 + (i * 2)] << 8) + (int)buff[(i * 2)]);
+                slotInfo.XyTopNum[i] = (UInt16)((buff[1 + (i * 2)] << 8) + buff[(i * 2)]);
             }
         }
 

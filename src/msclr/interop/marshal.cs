@@ -54,8 +54,8 @@ namespace msclr.interop
         private unsafe sbyte* _ptr;
 
         ~context_node_char() { releaseBuffer(); }
-        private unsafe void releaseBuffer() { NativeMethods.DeleteArray((void*)_ptr); _ptr = null; }
-        protected virtual unsafe void Dispose(bool disposing) { if (disposing) { NativeMethods.DeleteArray((void*)_ptr); _ptr = null; } else { releaseBuffer(); } }
+        private unsafe void releaseBuffer() { NativeMethods.DeleteArray(_ptr); _ptr = null; }
+        protected virtual unsafe void Dispose(bool disposing) { if (disposing) { NativeMethods.DeleteArray(_ptr); _ptr = null; } else { releaseBuffer(); } }
         public void Dispose() { Dispose(true); GC.SuppressFinalize(this); }
     }
 
