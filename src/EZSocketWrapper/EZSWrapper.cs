@@ -116,9 +116,8 @@ namespace EZSocketWrapper
             IsIQR = false;
             SlotNum = 0;
             XyTop = 0;
-            string temp = "";
-            ProductNum = temp;
-            SerialNum = temp;
+            ProductNum = "";
+            SerialNum = "";
             UnitType = PlcUnitType.UNKNOWN;
 
             IsEtherAndIEField = false;
@@ -184,11 +183,10 @@ namespace EZSocketWrapper
             IpAddress  = new byte[4];
             SubNetMask = new byte[4];
             MacAddress = new byte[6];
-            string temp = "";
-            ProductNum = temp;
-            cpuName    = temp;
-            Label      = temp;
-            Comment    = temp;
+            ProductNum = "";
+            cpuName    = "";
+            Label      = "";
+            Comment    = "";
             CpuType    = 0;
             UnitList   = new List<PlcUnitInfo>();
         }
@@ -469,7 +467,6 @@ namespace EZSocketWrapper
 
         private unsafe ESWCommunication(ESCommunication* pESComm)
         {
-            _pESComm = null;
             _pESComm = pESComm;
         }
 
@@ -506,7 +503,6 @@ namespace EZSocketWrapper
 
         private unsafe ESWCommunicationW(ESCommunicationW* pESCommW)
         {
-            _pESCommW = null;
             _pESCommW = pESCommW;
         }
 
@@ -565,7 +561,6 @@ namespace EZSocketWrapper
 
         private unsafe ESWCpuSystem(ESCpuSystem* pESCpuSys)
         {
-            _pESCpuSys = null;
             _pESCpuSys = pESCpuSys;
         }
 
@@ -718,7 +713,6 @@ namespace EZSocketWrapper
 
         private unsafe ESWCpuSystemW(ESCpuSystemW* pESCpuSysW)
         {
-            _pESCpuSysW = null;
             _pESCpuSysW = pESCpuSysW;
         }
 
@@ -984,7 +978,6 @@ namespace EZSocketWrapper
 
         private unsafe ESWDeviceBlock(ESDeviceBlock* pESDevBlk)
         {
-            _pESDevBlk = null;
             _pESDevBlk = pESDevBlk;
         }
 
@@ -1004,7 +997,6 @@ namespace EZSocketWrapper
 
         private unsafe ESWDeviceBlockW(ESDeviceBlockW* pESDevBlkW)
         {
-            _pESDevBlkW = null;
             _pESDevBlkW = pESDevBlkW;
         }
 
@@ -1024,7 +1016,6 @@ namespace EZSocketWrapper
 
         unsafe ESWDeviceRandomW(ESDeviceRandomW* pESDevRndW)
         {
-            _pESDevRndW = null;
             _pESDevRndW = pESDevRndW;
         }
 
@@ -1044,7 +1035,6 @@ namespace EZSocketWrapper
 
         private unsafe ESWSpecialUnitW(ESSpecialUnitW* pESSpecialUnitW)
         {
-            _pESSpUnW = null;
             _pESSpUnW = pESSpecialUnitW;
         }
 
@@ -1064,7 +1054,6 @@ namespace EZSocketWrapper
 
         private unsafe ESWSystem(ESSystem* pESSys)
         {
-            _pESSys = null;
             _pESSys = pESSys;
         }
 
@@ -1083,7 +1072,6 @@ namespace EZSocketWrapper
 
         private unsafe ESWSystemW(ESSystemW* pESSysW)
         {
-            _pESSysW = null;
             _pESSysW = pESSysW;
         }
 

@@ -65,8 +65,7 @@ namespace msclr.interop
 
         public unsafe context_node_wchar(char** marshal_to, string marshal_from)
         {
-            IntPtr marshal_ip = Marshal.StringToHGlobalUni(marshal_from);
-            _ip = marshal_ip;
+            _ip = Marshal.StringToHGlobalUni(marshal_from);
             *marshal_to = (char*)_ip.ToPointer();
         }
         ~context_node_wchar() { OnFinalize(); }
